@@ -1,0 +1,8 @@
+public class ClimaController
+{
+	public enum climaTypes
+	{
+		soleado,
+		lluvioso
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class RailSoundManager : MonoBehaviour
+{
+	public static RailSoundManager instance;
+
+	void Awake()
+	{
+		instance = this;
+	}
+}
