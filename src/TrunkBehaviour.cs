@@ -82,9 +82,11 @@ public class TrunkBehaviour : MonoBehaviour
         if(local)
             tCreator.DeleteFromList(this);
 
-        // Zombies riding this log are removed before it returns to the pool.
-        foreach(ZombieBehaviour zb in ZombieManager.instance.currentZombies)
+        // Zombies riding this log are removed before it returns to the pool. The loop walks
+        // backwards, as RemoveZombie shrinks currentZombies.
+        for(int i = ZombieManager.instance.currentZombies.Count - 1; i >= 0; i--)
         {
+            ZombieBehaviour zb = ZombieManager.instance.currentZombies[i];
             if(zb.currentTrunkPart != null && zb.currentTrunkPart.parentBehaviour == this)
             {
                 zb.RemoveZombie();
