@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Vectrosity;
 
 /// <summary>
 /// Keeps maxRows rows of cubes ahead of the camera. The rows are built from a queue of terrain
