@@ -363,9 +363,11 @@ public class TerrainBuilder : MonoBehaviour
 
         int totalParts = 0;
 
+        // Rows still standing or to be built; rows of the oldest part that have scrolled away no
+        // longer count, or a long garden at the back would stop new parts with none left to build.
         foreach(TerrainPart tp in currentTerrainParts)
         {
-            totalParts += tp.totalRows;
+            totalParts += tp.numRows;
         }
 
 
