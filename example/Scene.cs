@@ -123,11 +123,11 @@ public static class Scene
 		Animation animation = window.gameObject.AddComponent<Animation>();
 		open = window.gameObject.AddComponent<UIPlayAnimation>();
 		open.target = animation;
-		open.clipName = window.name + "Open";
+		open.clipName = window.gameObject.name + "Open";
 		close = window.gameObject.AddComponent<UIPlayAnimation>();
 		close.target = animation;
-		close.clipName = window.name + "Close";
-		GameObject background = Child(window.gameObject, window.name + "Background");
+		close.clipName = window.gameObject.name + "Close";
+		GameObject background = Child(window.gameObject, window.gameObject.name + "Background");
 		background.SetActive(false);
 		return background;
 	}
