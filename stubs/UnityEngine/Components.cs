@@ -20,7 +20,6 @@ namespace UnityEngine
 		public Material material
 		{
 			get { return own ?? (own = new Material()); }
-			set { own = value; }
 		}
 	}
 
