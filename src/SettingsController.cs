@@ -46,6 +46,8 @@ public class SettingsController: MonoBehaviour {
 	public void OnClickSoundButton() {
 		AudioManager.instance.mute = !AudioManager.instance.mute;
 		AudioManager.instance.GetComponent<AudioSource> ().mute = AudioManager.instance.mute;
+		RailSoundManager.instance.GetComponent<AudioSource> ().mute = AudioManager.instance.mute;
+		WaterSoundManager.instance.GetComponent<AudioSource> ().mute = AudioManager.instance.mute;
 
 		if (AudioManager.instance.mute) {
 			soundLabel.text = "NO";

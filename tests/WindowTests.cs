@@ -28,11 +28,15 @@ public class WindowTests
 		AudioManager audio = AudioManager.instance;
 		Light light = WeatherController.instance.sideLight;
 
+		MonoBehaviour[] players = { audio, RailSoundManager.instance, WaterSoundManager.instance };
+
 		settings.OnClickSoundButton();
-		Assert.True(audio.mute && audio.GetComponent<AudioSource>().mute);
+		Assert.True(audio.mute);
+		Assert.All(players, m => Assert.True(m.GetComponent<AudioSource>().mute));
 		Assert.Equal(("NO", 1), (settings.soundLabel.text, PlayerPrefs.GetInt("config_sound")));
 		settings.OnClickSoundButton();
-		Assert.False(audio.mute || audio.GetComponent<AudioSource>().mute);
+		Assert.False(audio.mute);
+		Assert.All(players, m => Assert.False(m.GetComponent<AudioSource>().mute));
 		Assert.Equal(("YES", 0), (settings.soundLabel.text, PlayerPrefs.GetInt("config_sound")));
 
 		settings.OnClickShadowsButton();
