@@ -22,7 +22,7 @@ public class AudioManager : MonoBehaviour {
 
 	void Start()
 	{
-		AudioContentHolder contentHolder = (AudioContentHolder)Resources.Load("AudioContentHolder")  as AudioContentHolder;
+		AudioContentHolder contentHolder = Resources.Load("AudioContentHolder") as AudioContentHolder;
 		// Copies the asset's list so edits to groupList at runtime do not touch the
 		// ScriptableObject's list. Throws if the asset is missing from Resources.
 		groupList = new List<CustomAudioClipGroup>(contentHolder.aGroups);

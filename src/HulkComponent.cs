@@ -31,7 +31,7 @@ public class HulkComponent : MonoBehaviour {
 	{
 		AudioManager.instance.PlayClip("Characters","destroyObstacle");
 		PoolItem temp = PoolManager.Spawn("miniExplosion");
-		temp.trans.position = CrossyController.instance.currentBlockInfo.transform.position + Vector3.up * 1;
+		temp.trans.position = CrossyController.instance.currentBlockInfo.transform.position + Vector3.up;
 	}
 
 	private void SetOriginalJumpCurve()

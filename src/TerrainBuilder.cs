@@ -210,8 +210,6 @@ public class TerrainBuilder : MonoBehaviour
 
 		cubeList.Add(rowInfo); //añadir esta nueva info a la lista
 
-		TerrainPart newPart = new TerrainPart();
-			
 		// The oldest part with rows left to build takes this row.
 		for(int t = currentTerrainParts.Count -1; t >= 0; t--)
 		{
@@ -336,7 +334,7 @@ public class TerrainBuilder : MonoBehaviour
 
 			if(rowFrom.tpType == terrainPartTypes.river)
 			{
-				rowInfo.direction = - 1 * rowFrom.direction;
+				rowInfo.direction = -rowFrom.direction;
 			}
 			else
 			{
@@ -543,7 +541,7 @@ public class TerrainBuilder : MonoBehaviour
             case terrainPartTypes.road:
                 workingPiece = PoolManager.Spawn("road1");
 			workingPiece.trans.localScale = new Vector3(18 , 0.85f, newPart.totalRows);
-                workingPiece.trans.position = new Vector3(4, 0, lastBuildZ + newPart.totalRows / 2.0f - 0.5f); ;
+                workingPiece.trans.position = new Vector3(4, 0, lastBuildZ + newPart.totalRows / 2.0f - 0.5f);
                 workingPiece.gameObject.GetComponent<Renderer>().material.mainTextureScale = new Vector2(workingPiece.trans.localScale.x, workingPiece.trans.localScale.z);
 				newPart.objectReference = workingPiece.gameObject;
 
@@ -572,7 +570,7 @@ public class TerrainBuilder : MonoBehaviour
             case terrainPartTypes.garden:
                 workingPiece = PoolManager.Spawn("garden");
 			workingPiece.trans.localScale = new Vector3(18 , 1.2f, newPart.totalRows);
-                workingPiece.trans.position = new Vector3(4, 0, lastBuildZ +  newPart.totalRows / 2.0f - 0.5f);;
+                workingPiece.trans.position = new Vector3(4, 0, lastBuildZ +  newPart.totalRows / 2.0f - 0.5f);
                 workingPiece.gameObject.GetComponent<Renderer>().material.mainTextureScale = new Vector2(workingPiece.trans.localScale.x, workingPiece.trans.localScale.z);
 				newPart.objectReference = workingPiece.gameObject;
 
@@ -591,7 +589,7 @@ public class TerrainBuilder : MonoBehaviour
             case terrainPartTypes.river:
                 workingPiece = PoolManager.Spawn("river");
 			workingPiece.trans.localScale = new Vector3(18 , 0.8f, newPart.totalRows);
-                workingPiece.trans.position = new Vector3(4, 0, lastBuildZ +  newPart.totalRows / 2.0f - 0.5f);;
+                workingPiece.trans.position = new Vector3(4, 0, lastBuildZ +  newPart.totalRows / 2.0f - 0.5f);
                 workingPiece.gameObject.GetComponent<Renderer>().material.mainTextureScale = new Vector2(workingPiece.trans.localScale.x, workingPiece.trans.localScale.z);
 				newPart.objectReference = workingPiece.gameObject;
 

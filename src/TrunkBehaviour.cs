@@ -43,7 +43,7 @@ public class TrunkBehaviour : MonoBehaviour
     {
         foreach(TrunkPartBehaviour tpb in trunkParts)
         {
-            tpb.transform.GetChild(0).transform.localScale = new Vector3(1.552f, 0.6f, zSize);
+            tpb.transform.GetChild(0).localScale = new Vector3(1.552f, 0.6f, zSize);
         }
     }
 
@@ -66,7 +66,7 @@ public class TrunkBehaviour : MonoBehaviour
         {
             if(transform.position.x < -1)
                 vel += Time.deltaTime * 5;
-            if(transform.position.x < -(6))
+            if(transform.position.x < -6)
             {
                 BeforeRecycle(true);
             }
