@@ -19,7 +19,7 @@ public class DiamondRobotDataManager : MonoBehaviour {
 				string id = itemString[0];
 				// Only exactly "1" means equipped; "0", blank or any other text loads as
 				// unequipped.
-				bool equipped = itemString[1].Equals("1") ? true : false;
+				bool equipped = itemString[1].Equals("1");
 				
 				//Find item and set to equipped
 				InvItem item =GetItemByID(id);

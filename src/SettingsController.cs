@@ -62,9 +62,7 @@ public class SettingsController: MonoBehaviour {
 	public void LoadConfiguration() {
 		// Each block runs only if its key was saved; otherwise current values stay.
 		if (PlayerPrefs.HasKey ("config_shadows")) {
-			bool shadowsConf = PlayerPrefs.GetInt ("config_shadows") == 1 ? true : false;
-
-			shadows = shadowsConf;
+			shadows = PlayerPrefs.GetInt ("config_shadows") == 1;
 
 			if (shadows) {
 				shadowSprite.spriteName = "cfz_sombra_si";
@@ -76,9 +74,7 @@ public class SettingsController: MonoBehaviour {
 		}
 
 		if (PlayerPrefs.HasKey ("config_sound")) {
-			bool soundConf = PlayerPrefs.GetInt ("config_sound") == 1 ? true : false;
-
-			AudioManager.instance.mute = soundConf;
+			AudioManager.instance.mute = PlayerPrefs.GetInt ("config_sound") == 1;
 			AudioManager.instance.GetComponent<AudioSource> ().mute = AudioManager.instance.mute;
 			RailSoundManager.instance.GetComponent<AudioSource> ().mute = AudioManager.instance.mute;
 			WaterSoundManager.instance.GetComponent<AudioSource> ().mute = AudioManager.instance.mute;
