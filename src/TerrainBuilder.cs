@@ -190,9 +190,9 @@ public class TerrainBuilder : MonoBehaviour
     /// </summary>
     public CubeObjectInfo PrepareCubeInfo(RowCubeInfo ri, int i, int j)
     {
-        PoolItem hp = PoolManager.Spawn("cubeInfo");
-        CubeObjectInfo ci = hp.GetComponent<CubeObjectInfo>();
-        hp.trans.position = new Vector3( j, 0, lastFarZ);
+        PoolItem cubeItem = PoolManager.Spawn("cubeInfo");
+        CubeObjectInfo ci = cubeItem.GetComponent<CubeObjectInfo>();
+        cubeItem.trans.position = new Vector3( j, 0, lastFarZ);
 
         ci.state = CubeObjectInfo.cubeStates.free;
         ci.rowIndex = i;
